@@ -1,0 +1,145 @@
+using UnityEngine;
+using System;
+
+/// <summary>
+/// Player controller for level 3: moves the shooter, charges and fires shots, draws the HUD and
+/// loads scene 4 when lives or level-3 targets run out.
+/// </summary>
+[Serializable]
+public class levelThreePlayerControllerScript : MonoBehaviour {
+	
+	public GUISkin theme;
+	public Rigidbody bullet;
+	public int playerSpeed;
+	private float amountOfForce;
+	private UnityScript.Lang.Array screenLimits=new UnityScript.Lang.Array ();
+	
+	public virtual void  Start (){
+	}
+	
+	/// <summary>
+	/// Holding space adds up seconds of charge. On the release frame a shot is fired with force
+	/// charge × 3000, so holding for 0.5 s gives 1500. Any other frame clears the charge.
+	/// </summary>
+	public virtual void  FixedUpdate (){
+		if (Input.GetKey("space"))
+		{
+			 amountOfForce=amountOfForce+UnityEngine.Time.deltaTime;
+		}
+	 	else
+		{
+			 if (Input.GetKeyUp("space"))
+			{
+				 Rigidbody playerBullet=null;
+				 playerBullet=(Rigidbody) (UnityEngine.Object.Instantiate(bullet, transform.position, transform.rotation));
+				 // The charge is not cleared here. The next frame without space resets it.
+				 playerBullet.AddRelativeForce(Vector3.up*amountOfForce*3000);
+			}
+			 else
+			{
+				 amountOfForce=0;
+			}
+		}
+	}
+	
+	public virtual void  Update (){
+		// This count is boxed as an object. It stays null until the level-3 scene script has run
+		// Update, and the equality check below is false for null.
+		object numberOfTargets=levelThreeSceneScript.numberOfTargets;
+				
+		// Exactly zero lives ends the game. The score is saved under "score" before the scene
+		// change.
+		if (menuSceneScript.playerLives==0)
+		{
+				 PlayerPrefs.SetInt("score", menuSceneScript.playerScore);
+				 Application.LoadLevel(4);
+		}
+		 
+		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(numberOfTargets, 0))
+		{
+				 Application.LoadLevel(4);
+		}
+		
+		float playerMove=0;
+		
+		playerMove=playerSpeed* Input.GetAxis("Horizontal")* UnityEngine.Time.deltaTime;
+		// Positive horizontal input moves the shooter along Vector3.left.
+		transform.Translate(Vector3.left*playerMove);
+		
+		// These are the world-space edges at depth 5: [0] left x, [1] right x, [2] top y, [3]
+		// bottom y.
+		screenLimits[0]=UnityEngine.Camera.main.ScreenToWorldPoint(new UnityEngine.Vector3(0, 0, 5)).x;
+		screenLimits[1]=UnityEngine.Camera.main.ScreenToWorldPoint(new UnityEngine.Vector3(UnityEngine.Screen.width, 0, 5)).x;
+		screenLimits[2]=UnityEngine.Camera.main.ScreenToWorldPoint(new UnityEngine.Vector3(0, UnityEngine.Screen.height, 5)).y;
+		screenLimits[3]=UnityEngine.Camera.main.ScreenToWorldPoint(new UnityEngine.Vector3(0, 0, 5)).y;
+		
+		// The bottom world y plus 50 is fed back in as a screen y. The player's height is reset to
+		// this every frame.
+		float newPosition=UnityEngine.Camera.main.ScreenToWorldPoint(new UnityEngine.Vector3(0, Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition",  screenLimits[3], 50)), 5)).y;
+		
+		Vector3 position=transform.position;
+		float y;
+		position.y=y=newPosition;
+		Vector3 vector;
+		transform.position=vector=position;
+		
+		float pos=0;
+		pos=transform.position.x;
+		
+		// Past the left edge, with a 0.75 margin, the shooter wraps to the right edge minus 0.75.
+		// Past the right edge it wraps to the left plus 0.75.
+		if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator ("op_LessThan", pos-0.75f, screenLimits[0])))
+		{
+			 float newPositionX=UnityEngine.Camera.main.ScreenToWorldPoint(new UnityEngine.Vector3(UnityEngine.Screen.width, 0, 5)).x-0.75f;
+			 Vector3 positionX=transform.position;
+			 float x;
+			 positionX.x=x=newPositionX;
+			 Vector3 vectorX;
+			 transform.position=vectorX=positionX;
+		}
+		
+		if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator ("op_GreaterThan", (pos+0.75f), screenLimits[1])))
+		{
+			 float newPositionX=UnityEngine.Camera.main.ScreenToWorldPoint(new UnityEngine.Vector3(0, 0, 5)).x+0.75f;
+			 Vector3 positionX=transform.position;
+			 float x;
+			 positionX.x=x=newPositionX;
+			 Vector3 vectorX;
+			 transform.position=vectorX=positionX;
+		}
+		
+		float posY=0;
+		posY=transform.position.y;
+		
+		// Vertical wrap: above the top it goes to the bottom, and below the bottom it goes to the
+		// top.
+		if (Boo.Lang.Runtime.RuntimeServices.ToBool( Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator ("op_GreaterThan", posY, screenLimits[2])))
+		{
+			 object newPositionY=screenLimits[3];
+			 Vector3 positionY=transform.position;
+			 float y1;
+			 positionY.y=y1=Boo.Lang.Runtime.RuntimeServices.UnboxSingle(newPositionY);
+			 Vector3 vectorY;
+			 transform.position=vectorY=positionY;
+		}
+		
+		if (Boo.Lang.Runtime.RuntimeServices.ToBool( Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator ("op_LessThan", posY, screenLimits[3])))
+		{
+			 object newPositionY=screenLimits[2];
+			 Vector3 positionY=transform.position;
+			 float y2;
+			 positionY.y=y2=Boo.Lang.Runtime.RuntimeServices.UnboxSingle(newPositionY);
+			 Vector3 vectorY;
+			 transform.position=vectorY=positionY;
+		}
+	}
+	
+	public virtual void  OnGUI (){
+		GUI.skin=theme;
+		
+		GUI.Label(new Rect(5, 5, 100, 40), Boo.Lang.Runtime.RuntimeServices.op_Addition("Score: ", menuSceneScript.playerScore));
+		GUI.Label(new Rect(5, 25, 100, 40), Boo.Lang.Runtime.RuntimeServices.op_Addition("Lives: ", menuSceneScript.playerLives));
+		GUI.Label(new Rect(UnityEngine.Screen.width/2-80, 5, 230, 80), menuSceneScript.playerName);
+		GUI.Label(new Rect(UnityEngine.Screen.width-80, 5, 70, 40), "Level 3");
+	}
+}
