@@ -22,9 +22,8 @@ public class bulletControllerScript : MonoBehaviour {
 		{
 			 collision.gameObject.renderer.material=duckMaterial;
 			 collision.gameObject.rigidbody.useGravity=true;
-			 // This unparents the shot's own object, not the one hit, so the hit object stays
-			 // under the moving row parent.
-			 collider.gameObject.transform.parent=null;
+			 // The one hit leaves its moving row, so it drops from where it was hit.
+			 collision.gameObject.transform.parent=null;
 			 
 			 // Destroy takes effect at the end of the frame, so the score line below still runs.
 			 UnityEngine.Object.Destroy(gameObject);
@@ -36,7 +35,7 @@ public class bulletControllerScript : MonoBehaviour {
 			{
 				 collision.gameObject.renderer.material=targetMaterial;
 				 collision.gameObject.rigidbody.useGravity=true;
-				 collider.gameObject.transform.parent=null;
+				 collision.gameObject.transform.parent=null;
 				 
 				 UnityEngine.Object.Destroy(gameObject);
 				 menuSceneScript.playerScore++;
@@ -47,7 +46,7 @@ public class bulletControllerScript : MonoBehaviour {
 				{
 					 collision.gameObject.renderer.material=targetTwoMaterial;
 					 collision.gameObject.rigidbody.useGravity=true;
-					 collider.gameObject.transform.parent=null;
+					 collision.gameObject.transform.parent=null;
 					 
 					 UnityEngine.Object.Destroy(gameObject);
 					 menuSceneScript.playerScore++;
