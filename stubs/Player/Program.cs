@@ -112,13 +112,13 @@ public static class Program
             scene.AddComponent<highScoreSceneScript>().theme = theme;
             return new[] { camera, scene };
         }
-        GameObject bullet = Body("Untagged");
+        GameObject bullet = Body("Untagged", "bullet");
         bulletControllerScript shot = bullet.AddComponent<bulletControllerScript>();
         shot.duckMaterial = Paint("duckHit");
         shot.targetMaterial = Paint("targetHit");
         shot.targetTwoMaterial = Paint("targetTwoHit");
         string tag = level == 1 ? "duck" : level == 2 ? "target" : "targetTwo";
-        GameObject target = Body(tag);
+        GameObject target = Body(tag, tag);
         Material[] materials = { Paint(tag), Paint(tag + "Low") };
         GameObject cowboy = new GameObject("cowboy") { tag = "cowboy" };
         cowboy.AddComponent<Collider>().isTrigger = true;
@@ -159,14 +159,14 @@ public static class Program
     }
 
     /// <summary>
-    /// A prefab with a Rigidbody without gravity, a collider and a renderer; its material is its tag.
+    /// A prefab with a Rigidbody without gravity, a collider and a renderer.
     /// </summary>
-    private static GameObject Body(string tag)
+    private static GameObject Body(string tag, string material)
     {
         GameObject body = new GameObject(tag) { tag = tag };
         body.AddComponent<Rigidbody>().useGravity = false;
         body.AddComponent<Collider>();
-        body.AddComponent<Renderer>().material = Paint(tag == "Untagged" ? "bullet" : tag);
+        body.AddComponent<Renderer>().material = Paint(material);
         return body;
     }
 

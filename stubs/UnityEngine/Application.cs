@@ -49,6 +49,7 @@ namespace UnityEngine
             SendToAll("Update");
             GUI.drawn.Clear();
             SendToAll("OnGUI");
+            Camera camera = Camera.main;
             foreach (GameObject o in objects.ToArray())
             {
                 Renderer renderer = o.renderer;
@@ -56,7 +57,7 @@ namespace UnityEngine
                 {
                     continue;
                 }
-                Vector3 point = Camera.main.WorldToScreenPoint(o.transform.position);
+                Vector3 point = camera.WorldToScreenPoint(o.transform.position);
                 bool inView = point.x >= 0 && point.x <= Screen.width && point.y >= 0 && point.y <= Screen.height;
                 if (renderer.isVisible && !inView)
                 {
