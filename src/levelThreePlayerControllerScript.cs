@@ -18,8 +18,8 @@ public class levelThreePlayerControllerScript : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Holding space adds up seconds of charge. On the release frame a shot is fired with force
-	/// charge × 3000, so holding for 0.5 s gives 1500. Any other frame clears the charge.
+	/// Holding space adds up seconds of charge. On the first physics step after release a shot is
+	/// fired with force charge × 3000, so holding for 0.5 s gives 1500, and the charge is spent.
 	/// </summary>
 	public virtual void  FixedUpdate (){
 		if (Input.GetKey("space"))
@@ -28,12 +28,12 @@ public class levelThreePlayerControllerScript : MonoBehaviour {
 		}
 	 	else
 		{
-			 if (Input.GetKeyUp("space"))
+			 if (amountOfForce>0)
 			{
 				 Rigidbody playerBullet=null;
 				 playerBullet=(Rigidbody) (UnityEngine.Object.Instantiate(bullet, transform.position, transform.rotation));
-				 // The charge is not cleared here. The next frame without space resets it.
 				 playerBullet.AddRelativeForce(Vector3.up*amountOfForce*3000);
+				 amountOfForce=0;
 			}
 			 else
 			{
@@ -47,9 +47,9 @@ public class levelThreePlayerControllerScript : MonoBehaviour {
 		// Update, and the equality check below is false for null.
 		object numberOfTargets=levelThreeSceneScript.numberOfTargets;
 				
-		// Exactly zero lives ends the game. The score is saved under "score" before the scene
+		// Zero lives or fewer ends the game. The score is saved under "score" before the scene
 		// change.
-		if (menuSceneScript.playerLives==0)
+		if (menuSceneScript.playerLives<=0)
 		{
 				 PlayerPrefs.SetInt("score", menuSceneScript.playerScore);
 				 Application.LoadLevel(4);

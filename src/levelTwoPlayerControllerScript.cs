@@ -18,8 +18,8 @@ public class levelTwoPlayerControllerScript : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Holding space adds up seconds of charge. On release a shot fires with force charge × 3000,
-	/// so 0.5 s gives 1500. Any other frame clears the charge.
+	/// Holding space adds up seconds of charge. On the first physics step after release a shot
+	/// fires with force charge × 3000, so 0.5 s gives 1500, and the charge is spent.
 	/// </summary>
 	public virtual void  FixedUpdate (){
 		if (Input.GetKey("space"))
@@ -28,11 +28,12 @@ public class levelTwoPlayerControllerScript : MonoBehaviour {
 		}
 	 	else
 		{
-			 if (Input.GetKeyUp("space"))
+			 if (amountOfForce>0)
 			{
 				 Rigidbody playerBullet=null;
 				 playerBullet=(Rigidbody) (UnityEngine.Object.Instantiate(bullet, transform.position, transform.rotation));
 				 playerBullet.AddRelativeForce(Vector3.up*amountOfForce*3000);
+				 amountOfForce=0;
 			}
 			 else
 			{
@@ -46,14 +47,14 @@ public class levelTwoPlayerControllerScript : MonoBehaviour {
 		// never equals 0.
 		object numberOfTargets=levelTwoSceneScript.numberOfTargets;
 				
-		// At exactly zero lives the score is saved under "score" and scene 4 loads.
-		if (menuSceneScript.playerLives==0)
+		// At zero lives or fewer the score is saved under "score" and scene 4 loads.
+		if (menuSceneScript.playerLives<=0)
 		{
 				 PlayerPrefs.SetInt("score", menuSceneScript.playerScore);
 				 Application.LoadLevel(4);
 		}
 		 
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(numberOfTargets, 0))
+		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(numberOfTargets, 0))
 		{
 				 Application.LoadLevel(3);
 		}

@@ -24,9 +24,9 @@ public class playerControllerScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Holding space adds the elapsed time to the charge; on the release frame a bullet is fired
-    /// with force proportional to it, e.g. 0.5 s held gives 1500 units; any other frame resets the
-    /// charge.
+    /// Holding space adds the elapsed time to the charge; on the first physics step after release a
+    /// bullet is fired with force proportional to it, e.g. 0.5 s held gives 1500 units, and the
+    /// charge is spent.
     /// </summary>
     public virtual void FixedUpdate()
     {
@@ -34,11 +34,12 @@ public class playerControllerScript : MonoBehaviour
         {
             amountOfForce += Time.deltaTime;
         }
-        else if (Input.GetKeyUp("space"))
+        else if (amountOfForce > 0)
         {
             Rigidbody newBullet = null;
             newBullet = (Rigidbody)Instantiate(bullet, transform.position, transform.rotation);
             newBullet.AddRelativeForce(Vector3.up * amountOfForce * 3000);
+            amountOfForce = 0;
         }
         else
         {
@@ -49,14 +50,14 @@ public class playerControllerScript : MonoBehaviour
     public virtual void Update()
     {
         object numberOfDucks = duckGeneratorScript.numberOfDucks;
-        // Losing the last life stores the score in PlayerPrefs for the scene loaded next; the
-        // ducks check still runs in the same frame.
-        if (menuSceneScript.playerLives == 0)
+        // Losing the last life stores the score in PlayerPrefs for the scene loaded next; it
+        // takes the place of the ducks check in that frame.
+        if (menuSceneScript.playerLives <= 0)
         {
             PlayerPrefs.SetInt("score", menuSceneScript.playerScore);
             Application.LoadLevel(4);
         }
-        if (RuntimeServices.EqualityOperator(numberOfDucks, 0))
+        else if (RuntimeServices.EqualityOperator(numberOfDucks, 0))
         {
             Application.LoadLevel(2);
         }

@@ -83,6 +83,19 @@ public class GameTests
         game.Do("wait 100");
         Assert.DoesNotContain(game.Objects, o => o.material == "bullet");
         Assert.DoesNotContain(Application.objects, o => o.GetComponent<bulletControllerScript>() != null);
+
+        foreach (int level in new[] { 1, 2, 3 })
+        {
+            Application.LoadLevel(level);
+            Input.key = "space";
+            Application.Frame();
+            Input.key = null;
+            MonoBehaviour player = GameObject.FindGameObjectsWithTag("cowboy").Single().GetComponent<MonoBehaviour>();
+            // The frame in which space is released has two physics steps: one shot all the same.
+            player.GetType().GetMethod("FixedUpdate").Invoke(player, null);
+            Application.Frame();
+            Assert.Single(Application.objects, o => o.GetComponent<bulletControllerScript>() != null);
+        }
     }
 
     [Fact]
