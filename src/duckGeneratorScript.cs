@@ -57,6 +57,6 @@ public class duckGeneratorScript : MonoBehaviour {
 	public virtual void  Update (){
 		// Publishes the live duck count as a boxed int every frame. It is null until the first
 		// Update.
-		numberOfDucks=((System.Array)UnityEngine.GameObject.FindGameObjectsWithTag("duck")).Length;
+		numberOfDucks=UnityEngine.GameObject.FindGameObjectsWithTag("duck").Length;
 	}
 }

@@ -54,7 +54,7 @@ public class levelThreeSceneScript : MonoBehaviour {
 	
 	public virtual void  Update (){
 		// Only objects tagged "targetTwo" count. Zero ends level 3.
-		numberOfTargets=((System.Array)UnityEngine.GameObject.FindGameObjectsWithTag("targetTwo")).Length;
+		numberOfTargets=UnityEngine.GameObject.FindGameObjectsWithTag("targetTwo").Length;
 		
 		float targetMove=0;
 		float screenLimitStart=0;

@@ -51,7 +51,7 @@ public class levelTwoSceneScript : MonoBehaviour {
 	
 	public virtual void  Update (){
 		// Only objects tagged "target" count. Zero moves the player on to scene 3.
-		numberOfTargets=((System.Array)UnityEngine.GameObject.FindGameObjectsWithTag("target")).Length;
+		numberOfTargets=UnityEngine.GameObject.FindGameObjectsWithTag("target").Length;
 		
 		float targetMove=0;
 		float screenLimitStart=0;

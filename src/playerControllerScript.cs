@@ -120,8 +120,8 @@ public class playerControllerScript : MonoBehaviour
         GUI.skin = theme;
         GUI.Label(new Rect(5, 5, 100, 40), RuntimeServices.op_Addition("Score: ", menuSceneScript.playerScore));
         GUI.Label(new Rect(5, 25, 100, 40), RuntimeServices.op_Addition("Lives: ", menuSceneScript.playerLives));
-        GUI.Label(new Rect((float)(Screen.width / 2 - 80), 5, 230, 80), menuSceneScript.playerName);
-        GUI.Label(new Rect((float)(Screen.width - 80), 5, 70, 40), "Level 1");
+        GUI.Label(new Rect(Screen.width / 2 - 80, 5, 230, 80), menuSceneScript.playerName);
+        GUI.Label(new Rect(Screen.width - 80, 5, 70, 40), "Level 1");
     }
 
     public virtual void Main()
