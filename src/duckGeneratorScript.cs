@@ -30,24 +30,15 @@ public class duckGeneratorScript : MonoBehaviour {
 			newDuck=newDuck+3.5f;
 			ducks=(Rigidbody) (UnityEngine.Object.Instantiate(duck, transform.position, transform.rotation));
 			
-			float positionX;
 			Vector3 position;
-			float x;
-			
-			Vector3 vector;
-			positionX=newDuck;
 			position=ducks.gameObject.transform.position;
-			position.x=x=positionX;
-			ducks.gameObject.transform.position=vector=position;
+			position.x=newDuck;
+			ducks.gameObject.transform.position=position;
 			
-			float positionY;
 			Vector3 positionNewY;
-			float y;
-			Vector3 vectorY;
-			positionY=newPositionY;
 			positionNewY=ducks.gameObject.transform.position;
-			positionNewY.y=y=positionY;
-			ducks.gameObject.transform.position=vectorY=positionNewY;
+			positionNewY.y=newPositionY;
+			ducks.gameObject.transform.position=positionNewY;
 			
 			// Parenting keeps the ducks attached to this object until a shot unparents them.
 			ducks.transform.parent=transform;

@@ -27,24 +27,15 @@ public class levelThreeSceneScript : MonoBehaviour {
 			newTarget=newTarget+3.2f;
 			gameTarget=(Rigidbody) (UnityEngine.Object.Instantiate(target, transform.position, transform.rotation));
 			
-			float positionX;
 			Vector3 position;
-			float x;
-			
-			Vector3 vector;
-			positionX=newTarget;
 			position=gameTarget.gameObject.transform.position;
-			position.x=x=positionX;
-			gameTarget.gameObject.transform.position=vector=position;
+			position.x=newTarget;
+			gameTarget.gameObject.transform.position=position;
 			
-			float positionY;
 			Vector3 positionNewY;
-			float y;
-			Vector3 vectorY;
-			positionY=newPositionY;
 			positionNewY=gameTarget.gameObject.transform.position;
-			positionNewY.y=y=positionY;
-			gameTarget.gameObject.transform.position=vectorY=positionNewY;
+			positionNewY.y=newPositionY;
+			gameTarget.gameObject.transform.position=positionNewY;
 			
 			// Targets are parented so they move with the row. A hit target is unparented when the
 			// shot strikes it.

@@ -25,24 +25,15 @@ public class levelTwoSceneScript : MonoBehaviour {
 			newTarget=newTarget+3.2f;
 			gameTarget=(Rigidbody) (UnityEngine.Object.Instantiate(target, transform.position, transform.rotation));
 			
-			float positionX;
 			Vector3 position;
-			float x;
-			
-			Vector3 vector;
-			positionX=newTarget;
 			position=gameTarget.gameObject.transform.position;
-			position.x=x=positionX;
-			gameTarget.gameObject.transform.position=vector=position;
+			position.x=newTarget;
+			gameTarget.gameObject.transform.position=position;
 			
-			float positionY;
 			Vector3 positionNewY;
-			float y;
-			Vector3 vectorY;
-			positionY=newPositionY;
 			positionNewY=gameTarget.gameObject.transform.position;
-			positionNewY.y=y=positionY;
-			gameTarget.gameObject.transform.position=vectorY=positionNewY;
+			positionNewY.y=newPositionY;
+			gameTarget.gameObject.transform.position=positionNewY;
 			
 			// Parenting makes the targets move with the row until a hit unparents them.
 			gameTarget.transform.parent=transform;
