@@ -80,8 +80,7 @@ public class levelThreePlayerControllerScript : MonoBehaviour {
 		Vector3 position=transform.position;
 		float y;
 		position.y=y=newPosition;
-		Vector3 vector;
-		transform.position=vector=position;
+		transform.position=position;
 		
 		float pos=0;
 		pos=transform.position.x;
@@ -94,8 +93,7 @@ public class levelThreePlayerControllerScript : MonoBehaviour {
 			 Vector3 positionX=transform.position;
 			 float x;
 			 positionX.x=x=newPositionX;
-			 Vector3 vectorX;
-			 transform.position=vectorX=positionX;
+			 transform.position=positionX;
 		}
 		
 		if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator ("op_GreaterThan", (pos+0.75f), screenLimits[1])))
@@ -104,8 +102,7 @@ public class levelThreePlayerControllerScript : MonoBehaviour {
 			 Vector3 positionX=transform.position;
 			 float x;
 			 positionX.x=x=newPositionX;
-			 Vector3 vectorX;
-			 transform.position=vectorX=positionX;
+			 transform.position=positionX;
 		}
 		
 		float posY=0;
@@ -119,8 +116,7 @@ public class levelThreePlayerControllerScript : MonoBehaviour {
 			 Vector3 positionY=transform.position;
 			 float y1;
 			 positionY.y=y1=Boo.Lang.Runtime.RuntimeServices.UnboxSingle(newPositionY);
-			 Vector3 vectorY;
-			 transform.position=vectorY=positionY;
+			 transform.position=positionY;
 		}
 		
 		if (Boo.Lang.Runtime.RuntimeServices.ToBool( Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator ("op_LessThan", posY, screenLimits[3])))
@@ -129,8 +125,7 @@ public class levelThreePlayerControllerScript : MonoBehaviour {
 			 Vector3 positionY=transform.position;
 			 float y2;
 			 positionY.y=y2=Boo.Lang.Runtime.RuntimeServices.UnboxSingle(newPositionY);
-			 Vector3 vectorY;
-			 transform.position=vectorY=positionY;
+			 transform.position=positionY;
 		}
 	}
 	

@@ -77,8 +77,7 @@ public class levelTwoPlayerControllerScript : MonoBehaviour {
 		Vector3 position=transform.position;
 		float y;
 		position.y=y=newPosition;
-		Vector3 vector;
-		transform.position=vector=position;
+		transform.position=position;
 		
 		float pos=0;
 		pos=transform.position.x;
@@ -91,8 +90,7 @@ public class levelTwoPlayerControllerScript : MonoBehaviour {
 			 Vector3 positionX=transform.position;
 			 float x;
 			 positionX.x=x=newPositionX;
-			 Vector3 vectorX;
-			 transform.position=vectorX=positionX;
+			 transform.position=positionX;
 		}
 		
 		if (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator ("op_GreaterThan", (pos+0.75f), screenLimits[1])))
@@ -101,8 +99,7 @@ public class levelTwoPlayerControllerScript : MonoBehaviour {
 			 Vector3 positionX=transform.position;
 			 float x;
 			 positionX.x=x=newPositionX;
-			 Vector3 vectorX;
-			 transform.position=vectorX=positionX;
+			 transform.position=positionX;
 		}
 		
 		float posY=0;
@@ -115,8 +112,7 @@ public class levelTwoPlayerControllerScript : MonoBehaviour {
 			 Vector3 positionY=transform.position;
 			 float y1;
 			 positionY.y=y1=Boo.Lang.Runtime.RuntimeServices.UnboxSingle(newPositionY);
-			 Vector3 vectorY;
-			 transform.position=vectorY=positionY;
+			 transform.position=positionY;
 		}
 		
 		if (Boo.Lang.Runtime.RuntimeServices.ToBool( Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator ("op_LessThan", posY, screenLimits[3])))
@@ -125,8 +121,7 @@ public class levelTwoPlayerControllerScript : MonoBehaviour {
 			 Vector3 positionY=transform.position;
 			 float y2;
 			 positionY.y=y2=Boo.Lang.Runtime.RuntimeServices.UnboxSingle(newPositionY);
-			 Vector3 vectorY;
-			 transform.position=vectorY=positionY;
+			 transform.position=positionY;
 		}
 	}
 	
